@@ -1,0 +1,67 @@
+using System;
+using SelroTro.GeneratorOferty.cl.Interfaces;
+
+namespace SelroTro.GeneratorOferty.cl
+{
+    /// <summary>
+    /// Brand record with an id and a name, read from a two-field pipe-separated row.
+    /// </summary>
+    public class SlMarkaCL : IPolaCL
+    {
+        private int mId;
+
+        public int MId
+        {
+            get { return this.mId; }
+            set { this.mId = value; }
+        }
+
+        public string MNazwa
+        {
+            get { return this.mNazwa; }
+            set { this.mNazwa = value.Trim(); }
+        }
+        private string mNazwa = "";
+
+        /// <summary>
+        /// Exactly one '|' is required and the id must be an int, otherwise null. The name is
+        /// assigned to the field directly, bypassing the trimming setter.
+        /// </summary>
+        static public SlMarkaCL DajObiekt(string wiersz)
+        {
+            int myCount = 0;
+            foreach (char character in wiersz)
+            {
+                if (character == '|')
+                {
+                    myCount++;
+                }
+            }
+
+            if ((myCount + 1) != 2)//w klasie SlMarka jest 2 pola
+            {
+                return null;
+            }
+            string[] tabObjektuID = wiersz.Split('|');
+            SlMarkaCL id = new SlMarkaCL();
+            if (!int.TryParse(tabObjektuID[0], out id.mId)) return null;
+            id.mNazwa = tabObjektuID[1];
+            return id;
+        }
+
+        public Type DajTypOpisujacy()
+        {
+            return typeof(SlMarka);
+        }
+
+        public ColumnInfo DajObiektOpisujacy()
+        {
+            return new SlMarka();
+        }
+
+        public string[] DajWartosciPol()
+        {
+            return new string[] { MId.ToString(), MNazwa.ToString() };
+        }
+    }
+}
