@@ -91,6 +91,7 @@ namespace SelroTro.GeneratorOferty {
         //===================================================
         public Boolean ZakladanieIndeksow(TabelaDB tbd) {
             if ( connLite == null ) return false;
+            if ( tbd.IloscIndex == 0 ) return true;
             try {
                 String query = tbd.SchematIndeksow();
                 DbCommand cmd = new SQLiteCommand(connLite);

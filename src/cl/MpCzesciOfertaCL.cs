@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SelroTro.GeneratorOferty.cl.Interfaces;
-using SQLiExport;
+using static SelroTro.GeneratorOferty.SQLiExport;
 
 namespace SelroTro.GeneratorOferty.cl
 {

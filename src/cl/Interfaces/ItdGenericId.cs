@@ -1,5 +1,4 @@
 using System;
-using FormatkiOgolne.cl.Interfaces;
 
 namespace SelroTro.GeneratorOferty.cl.Interfaces
 {
