@@ -399,6 +399,7 @@ namespace SelroTro.GeneratorOferty
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(986, 652);
+            this.KeyPreview = true;
             this.Controls.Add(this.lbRaport);
             this.Controls.Add(this.panel2);
             this.Name = "FmGeneratorOferty";

@@ -353,17 +353,17 @@ namespace SelroTro.GeneratorOferty
         }
 
         /// <summary>
-        /// The stored export path is read in two steps. The key's value is used as the name under
-        /// which the hidden value is read.
+        /// The stored export path is the hidden value under katalogExportuKlucz, where
+        /// btWybierzPlik_Click stores it.
         /// </summary>
         private void CzytajKonfiguracje()
         {
             CLConfig.OdczytajWartosc(fiksKlucz);
             CLConfig.OdczytajWartosc(cyvedorKlucz);
             CLConfig.OdczytajWartosc(pinKlucz);
-            string sciezkaKey = CLConfig.OdczytajWartosc(katalogExportuKlucz);
+            CLConfig.OdczytajWartosc(katalogExportuKlucz);
             CLConfig.OdczytajWartosc("Waluta");
-            tbKatalogExportu.Text = CLConfig.OdczytajWartoscNiejawna(sciezkaKey);
+            tbKatalogExportu.Text = CLConfig.OdczytajWartoscNiejawna(katalogExportuKlucz);
         }
 
         /// <summary>

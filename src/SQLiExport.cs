@@ -263,10 +263,8 @@ namespace SelroTro.GeneratorOferty {
 
                 List<IPolaCL> ListaWaluta = new List<IPolaCL>();
                 MpCzesciOfertaWalutaCL mpczwal = new MpCzesciOfertaWalutaCL();
-                // Note the crossing here: WalutaSymbol receives the name field and WalutaNazwa
-                // receives the symbol field.
-                mpczwal.WalutaSymbol = wNazwa;
-                mpczwal.WalutaNazwa = wSymbol;
+                mpczwal.WalutaSymbol = wSymbol;
+                mpczwal.WalutaNazwa = wNazwa;
                 mpczwal.OfertaDataWyst = System.DateTime.Now;
                 ListaWaluta.Add(mpczwal);
 
@@ -414,11 +412,12 @@ namespace SelroTro.GeneratorOferty {
                         Powiadomienie("Pobieranie grup rabatowych", konsola);
                         String[] listaGrupyRabatowe = zw.DajOferteGrupyRabatowe();
                         foreach ( String grpRab in listaGrupyRabatowe ) {
-                            listaObiektowGrupyRabatowe.Add(MbizGrupyRabatoweCL.DajObiekt(grpRab));
+                            MbizGrupyRabatoweCL grupa = MbizGrupyRabatoweCL.DajObiekt(grpRab);
+                            if ( grupa != null ) listaObiektowGrupyRabatowe.Add(grupa);
                         }
                         if ( listaGrupyRabatowe.Length != listaObiektowGrupyRabatowe.Count ) {
                             Powiadomienie("UWAGA!: Nie wszystkie grupy rabatowe, pobrane z serwera, zidentyfikowały się poprawnie.", konsola);
-                            Powiadomienie(String.Concat("Ilość niezidentyfikowanych/wszystkie:", listaObiektowMPOProdukty.Count.ToString(), "/", listaArtykulow.Length.ToString()), konsola);
+                            Powiadomienie(String.Concat("Ilość niezidentyfikowanych/wszystkie:", ( listaGrupyRabatowe.Length - listaObiektowGrupyRabatowe.Count ).ToString(), "/", listaGrupyRabatowe.Length.ToString()), konsola);
                         }
                         if ( CzyPrzerwac(bWorker, e) ) {
                             return;

@@ -40,6 +40,7 @@ namespace GeneratorOferty.Tests
                 Assert.Equal(3, f.Wiersze("bazah002EUR.exe", "bazah002.db", "select * from MpCzesciOfertaZamienniki").Count);
                 Assert.Equal(2, f.Wiersze("bazah002EUR.exe", "bazah002.db", "select * from MbizGrupyRabatowe").Count);
 
+                Assert.Equal(new[] { "EUR", "Euro" }, f.Wiersze("bazah004EUR.exe", "bazah004.db", "select walutaSymbol, walutaNazwa from MpCzesciOfertaWaluta").Single());
                 // 10.00 x 1.2 (BOS) / 4.30 = 2.79; the whole network takes the supplier's stock alone, 9 capped at 6.
                 var ceny = f.Wiersze("bazah004EUR.exe", "bazah004.db", "select artId, mpCenaNetto, mpStan from MpCzesciOfertaCeny order by artId");
                 Assert.Equal(new[] { "101", "2.79", "6" }, ceny[0]);
@@ -47,6 +48,21 @@ namespace GeneratorOferty.Tests
                 Assert.Equal(new[] { "-1|MP|T", "1|WAW|N", "2|KRK|N" },
                     f.Wiersze("bazah004EUR.exe", "bazah004.db", "select filiaId, filiaKod, filiaPokaz from phFilie order by filiaId").Select(w => String.Join("|", w)));
                 Assert.Equal(new[] { "101", "5", "3" }, f.Wiersze("bazah004EUR.exe", "bazah004.db", "select artId, WAW, KRK from phStany where artId = 101").Single());
+            }
+        }
+
+        [Fact]
+        public void GenerujOferte_PomijaNierozpoznanaGrupeRabatowa()
+        {
+            using (FolderRoboczy f = new FolderRoboczy())
+            {
+                f.Dane("grupy_rabatowe.txt", "1|Standard|5", "2|Premium");
+
+                SQLiExport sql = new SQLiExport();
+                sql.GenerujOferte(Konfig(f.Oferta), Worker.Nowy(), new DoWorkEventArgs(null));
+
+                Assert.Equal(new[] { "1" }, f.Wiersze("bazah002EUR.exe", "bazah002.db", "select rabatId from MbizGrupyRabatowe").Select(w => w[0]));
+                Assert.Contains("Ilość niezidentyfikowanych/wszystkie:1/2", sql.Komunikaty);
             }
         }
 
