@@ -36,6 +36,7 @@ namespace SelroTro.GeneratorOferty
             this.lKomunikat = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.dgvPrefiksy = new System.Windows.Forms.DataGridView();
+            this.colPrefiks = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btZapisz = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvPrefiksy)).BeginInit();
             this.SuspendLayout();
@@ -107,10 +108,17 @@ namespace SelroTro.GeneratorOferty
             this.dgvPrefiksy.AllowUserToAddRows = true;
             this.dgvPrefiksy.AllowUserToDeleteRows = true;
             this.dgvPrefiksy.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvPrefiksy.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colPrefiks});
             this.dgvPrefiksy.Location = new System.Drawing.Point(205, 25);
             this.dgvPrefiksy.Name = "dgvPrefiksy";
             this.dgvPrefiksy.Size = new System.Drawing.Size(250, 284);
             this.dgvPrefiksy.TabIndex = 7;
+            // 
+            // colPrefiks
+            // 
+            this.colPrefiks.HeaderText = "Prefiks";
+            this.colPrefiks.Name = "colPrefiks";
             // 
             // btZapisz
             // 
@@ -159,6 +167,7 @@ namespace SelroTro.GeneratorOferty
         private System.Windows.Forms.Label lKomunikat;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.DataGridView dgvPrefiksy;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPrefiks;
         private System.Windows.Forms.Button btZapisz;
     }
 }

@@ -13,6 +13,7 @@ namespace SelroTro.GeneratorOferty
     {
         private const string plikGrup = "GrupyPrefiksow.xml";
         private DataSet ds = new DataSet();
+        private string grupaWSiatce;
 
         public FmPrefiksy()
         {
@@ -56,13 +57,40 @@ namespace SelroTro.GeneratorOferty
             if (lbGrupy.SelectedItem == null)
                 return;
             string nazwa = (string)lbGrupy.SelectedItem;
-            lbGrupy.Items.Remove(nazwa);
             ds.Tables.Remove(nazwa);
+            lbGrupy.Items.Remove(nazwa);
         }
 
+        /// <summary>
+        /// The grid holds the prefixes of the selected group; those of the group shown before are
+        /// taken back into its table first. The grid is filled rather than bound to the table, since
+        /// under Mono a bound grid loses the row being typed.
+        /// </summary>
         private void lbGrupy_SelectedIndexChanged(object sender, EventArgs e)
         {
-            dgvPrefiksy.DataSource = lbGrupy.SelectedItem == null ? null : ds.Tables[(string)lbGrupy.SelectedItem];
+            PrzepiszPrefiksy();
+            dgvPrefiksy.Rows.Clear();
+            grupaWSiatce = (string)lbGrupy.SelectedItem;
+            if (grupaWSiatce == null)
+                return;
+            foreach (DataRow row in ds.Tables[grupaWSiatce].Rows)
+            {
+                dgvPrefiksy.Rows.Add(row[0]);
+            }
+        }
+
+        private void PrzepiszPrefiksy()
+        {
+            if (grupaWSiatce == null || !ds.Tables.Contains(grupaWSiatce))
+                return;
+            dgvPrefiksy.EndEdit();
+            DataTable dt = ds.Tables[grupaWSiatce];
+            dt.Rows.Clear();
+            foreach (DataGridViewRow row in dgvPrefiksy.Rows)
+            {
+                if (!row.IsNewRow)
+                    dt.Rows.Add(row.Cells[0].Value);
+            }
         }
 
         /// <summary>
@@ -70,9 +98,7 @@ namespace SelroTro.GeneratorOferty
         /// </summary>
         private void btZapisz_Click(object sender, EventArgs e)
         {
-            dgvPrefiksy.EndEdit();
-            if (dgvPrefiksy.DataSource != null)
-                BindingContext[dgvPrefiksy.DataSource].EndCurrentEdit();
+            PrzepiszPrefiksy();
             ds.WriteXml(plikGrup, XmlWriteMode.WriteSchema);
             Close();
         }

@@ -45,9 +45,9 @@ namespace GeneratorOferty.Tests
                 var ceny = f.Wiersze("bazah004EUR.exe", "bazah004.db", "select artId, mpCenaNetto, mpStan from MpCzesciOfertaCeny order by artId");
                 Assert.Equal(new[] { "101", "2.79", "6" }, ceny[0]);
                 Assert.Equal(new[] { "104", "69.77", "2" }, ceny[3]);
-                Assert.Equal(new[] { "-1|MP|T", "1|WAW|N", "2|KRK|N" },
+                Assert.Equal(new[] { "-1|MP|T", "1|WAW|N", "2|GDA|N" },
                     f.Wiersze("bazah004EUR.exe", "bazah004.db", "select filiaId, filiaKod, filiaPokaz from phFilie order by filiaId").Select(w => String.Join("|", w)));
-                Assert.Equal(new[] { "101", "5", "3" }, f.Wiersze("bazah004EUR.exe", "bazah004.db", "select artId, WAW, KRK from phStany where artId = 101").Single());
+                Assert.Equal(new[] { "101", "5", "3" }, f.Wiersze("bazah004EUR.exe", "bazah004.db", "select artId, WAW, GDA from phStany where artId = 101").Single());
             }
         }
 

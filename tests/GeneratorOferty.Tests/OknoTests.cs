@@ -59,6 +59,7 @@ namespace GeneratorOferty.Tests
                     Assert.True(Okno.Kontrolka<RadioButton>(fm, "rBOferowane").Checked);
                     Assert.True(Okno.Kontrolka<CheckBox>(fm, "cbOferowaneArt").Checked);
                     Assert.Equal(2, Okno.Kontrolka<ComboBox>(fm, "cbFilia").SelectedValue);
+                    Assert.Equal("Filia Gdańsk", Okno.Kontrolka<ComboBox>(fm, "cbFilia").Text);
                     Assert.Equal("Beta", Okno.Kontrolka<ComboBox>(fm, "cBPrefiksGrupy").Text);
                 }
 
@@ -131,6 +132,87 @@ namespace GeneratorOferty.Tests
                 Application.DoEvents();
 
                 Assert.True(fm.IsDisposed);
+            }
+        }
+
+        /// <summary>
+        /// Types a prefix into the grid's new row, as a user does.
+        /// </summary>
+        private static void Wpisz(DataGridView dgv, String prefiks)
+        {
+            dgv.CurrentCell = dgv.Rows[dgv.NewRowIndex].Cells[0];
+            dgv.BeginEdit(true);
+            dgv.EditingControl.Text = prefiks;
+            dgv.EndEdit();
+        }
+
+        [Fact]
+        public void GrupyPrefiksow_NowaGrupaOgraniczaOferte()
+        {
+            using (FolderRoboczy f = new FolderRoboczy())
+            using (FmGeneratorOferty fm = Okno.Pokaz(new FmGeneratorOferty()))
+            {
+                Okno.Kontrolka<TextBox>(fm, "tbKatalogExportu").Text = f.Oferta;
+                Okno.Kontrolka<CheckBox>(fm, "cbCzyGrupyPrefiksow").Checked = true;
+
+                // The dialog is modal: a timer drives it once it is open.
+                Exception blad = null;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    FmPrefiksy dialog = Application.OpenForms.OfType<FmPrefiksy>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    try
+                    {
+                        Okno.Kontrolka<TextBox>(dialog, "tbNazwaGrupy").Text = "Hamulce";
+                        Okno.Kontrolka<Button>(dialog, "btDodajGrupe").PerformClick();
+                        Wpisz(Okno.Kontrolka<DataGridView>(dialog, "dgvPrefiksy"), "BOS");
+                        Wpisz(Okno.Kontrolka<DataGridView>(dialog, "dgvPrefiksy"), "VAL");
+                        Okno.Kontrolka<Button>(dialog, "btZapisz").PerformClick();
+                    }
+                    catch (Exception ex)
+                    {
+                        blad = ex;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                Okno.Kontrolka<Button>(fm, "bPrefiksGrupy").PerformClick();
+                timer.Dispose();
+                Assert.Null(blad);
+
+                ComboBox grupy = Okno.Kontrolka<ComboBox>(fm, "cBPrefiksGrupy");
+                Assert.Equal(new[] { "Hamulce" }, grupy.Items.Cast<String>());
+                grupy.SelectedIndex = 0;
+                Generuj(fm);
+                Assert.Equal(new[] { "101", "102", "105" },
+                    f.Wiersze("bazah002PLN.exe", "bazah002.db", "select artId from MpCzesciOferta order by artId").Select(w => w[0]));
+            }
+        }
+
+        [Fact]
+        public void GrupyPrefiksow_OdrzucaPustaIPowtorzonaNazwe()
+        {
+            using (FolderRoboczy f = new FolderRoboczy())
+            {
+                GrupyPrefiksow(Grupa("Alfa", "BOS"));
+                using (FmPrefiksy dialog = Okno.Pokaz(new FmPrefiksy()))
+                {
+                    TextBox nazwa = Okno.Kontrolka<TextBox>(dialog, "tbNazwaGrupy");
+                    foreach (String tekst in new[] { "  ", "Alfa" })
+                    {
+                        Okno.Kontrolka<Label>(dialog, "lKomunikat").Text = "";
+                        nazwa.Text = tekst;
+                        Okno.Kontrolka<Button>(dialog, "btDodajGrupe").PerformClick();
+                        Assert.NotEqual("", Okno.Kontrolka<Label>(dialog, "lKomunikat").Text);
+                    }
+                    Assert.Equal(new[] { "Alfa" }, Okno.Kontrolka<ListBox>(dialog, "lbGrupy").Items.Cast<String>());
+                    Okno.Kontrolka<Button>(dialog, "btZapisz").PerformClick();
+                }
+                DataSet ds = new DataSet();
+                ds.ReadXml("GrupyPrefiksow.xml");
+                Assert.Equal("Alfa", ds.Tables.Cast<DataTable>().Single().TableName);
             }
         }
 
