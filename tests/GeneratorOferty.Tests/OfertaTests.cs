@@ -20,15 +20,16 @@ namespace GeneratorOferty.Tests
         }
 
         [Fact]
-        public void GenerujOferte_Nienadzorowana_ZapisujeArchiwaIRaport()
+        public void Oferta_NienadzorowanaZGOKonfig_ZapisujeArchiwaIRaport()
         {
             using (FolderRoboczy f = new FolderRoboczy())
             {
                 File.WriteAllText(f.Plik("bazah002EUR.exe"), "poprzednia");
                 f.Dane("stany_dostawcy.txt", "MN1001|9|11|21|31", "MN1004|2|14|24|34");
+                Assert.True(Konfig(f.Oferta).Zapisz(f.Plik("GOKonfig.xml")));
 
-                SQLiExport sql = new SQLiExport();
-                sql.GenerujOferte(Konfig(f.Oferta), Worker.Nowy(), new DoWorkEventArgs(null));
+                String wyjscie;
+                Assert.Equal(0, Host.Uruchom(out wyjscie, "oferta", f.Plik("GOKonfig.xml")));
 
                 Assert.Equal("poprzednia", File.ReadAllText(Path.Combine(f.Oferta, "poprzednia_oferta", "bazah002EUR.exe")));
                 Assert.Contains("Pliki zostały spakowane", File.ReadAllText(Directory.GetFiles(f.Oferta, "Raport wykonania_*.txt").Single()));
@@ -48,6 +49,10 @@ namespace GeneratorOferty.Tests
                 Assert.Equal(new[] { "-1|MP|T", "1|WAW|N", "2|GDA|N" },
                     f.Wiersze("bazah004EUR.exe", "bazah004.db", "select filiaId, filiaKod, filiaPokaz from phFilie order by filiaId").Select(w => String.Join("|", w)));
                 Assert.Equal(new[] { "101", "5", "3" }, f.Wiersze("bazah004EUR.exe", "bazah004.db", "select artId, WAW, GDA from phStany where artId = 101").Single());
+
+                // A file that does not read is reported and the exit code is not 0.
+                Assert.NotEqual(0, Host.Uruchom(out wyjscie, "oferta", f.Plik("brak.xml")));
+                Assert.Contains("brak.xml", wyjscie);
             }
         }
 
@@ -66,12 +71,46 @@ namespace GeneratorOferty.Tests
             }
         }
 
-        [Fact]
-        public void GenerujArtykulyExportSkr_ZapisujeCennikWybranychPrefiksow()
+        [Theory]
+        [InlineData("dostawca.txt", null, "Brak zdefiniowanego dostawcy SelroTro.")]
+        [InlineData("stany_dostawcy.txt", null, "Nie udało się pobrać listy stanów z SelroTro")]
+        [InlineData("waluty.txt", "2|EUR|Euro|brak|4.35|N", "Wystąpił problem z pobraniem kursu wskazanej waluty")]
+        [InlineData("waluty.txt", "2|EUR|Euro|0.25|0.26|N", "Błędny kurs. Sprawdź ustawienia kursów")]
+        public void GenerujOferte_ZatrzymujeSieZKomunikatem(String plik, String wiersz, String komunikat)
         {
             using (FolderRoboczy f = new FolderRoboczy())
             {
-                new SQLiExport().GenerujArtykulyExportSkr(7, 1, new[] { "BOS" }, false, false, "EUR", "Auto \"Serwis\"; Kraków", f.Oferta, Worker.Nowy(), new DoWorkEventArgs(null));
+                if (wiersz == null) File.Delete(Path.Combine("dane", plik)); else f.Dane(plik, wiersz);
+
+                SQLiExport sql = new SQLiExport();
+                sql.GenerujOferte(Konfig(f.Oferta), Worker.Nowy(), new DoWorkEventArgs(null));
+
+                Assert.Equal(komunikat, sql.Komunikaty.Last());
+                Assert.Empty(Directory.GetFiles(f.Oferta, "bazah*"));
+            }
+        }
+
+        [Fact]
+        public void GenerujOferte_DlaFiliiDodajeStanDostawcyDoLokalnego()
+        {
+            using (FolderRoboczy f = new FolderRoboczy())
+            {
+                new SQLiExport().GenerujOferte(Konfig(f.Oferta, "PLN", 1), Worker.Nowy(), new DoWorkEventArgs(null));
+
+                // 101: 5 at branch 1 + 4 from the supplier, capped at 6; 104: 1 + 2; 103: none at branch 1.
+                Assert.Equal(new[] { "101|6", "102|2", "103|0", "104|3", "105|6" },
+                    f.Wiersze("bazah004PLN.exe", "bazah004.db", "select artId, mpStan from MpCzesciOfertaCeny order by artId").Select(w => String.Join("|", w)));
+                Assert.Empty(f.Wiersze("bazah004PLN.exe", "bazah004.db", "select name from sqlite_master where name in ('phFilie', 'phStany')"));
+            }
+        }
+
+        [Fact]
+        public void Cennik_ZapisujeCennikSkrWybranychPrefiksow()
+        {
+            using (FolderRoboczy f = new FolderRoboczy())
+            {
+                String wyjscie;
+                Assert.Equal(0, Host.Uruchom(out wyjscie, "cennik", "7", "1", "EUR", "Auto \"Serwis\"; Kraków", f.Oferta, "N", "N", "BOS"));
 
                 Assert.Equal(new[]
                 {

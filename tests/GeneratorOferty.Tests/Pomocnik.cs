@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -69,6 +70,32 @@ namespace GeneratorOferty.Tests
         {
             Environment.CurrentDirectory = poprzedni;
             try { Directory.Delete(Sciezka, true); } catch (IOException) { }
+        }
+    }
+
+    static class Host
+    {
+        /// <summary>
+        /// Runs the start, SelroTroHost.exe, in the current folder as a user does; gives its exit code
+        /// and what it wrote.
+        /// </summary>
+        public static Int32 Uruchom(out String wyjscie, params String[] argumenty)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono")
+            {
+                Arguments = String.Join(" ", new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelroTroHost.exe") }
+                    .Concat(argumenty).Select(a => "\"" + a.Replace("\"", "\\\"") + "\"")),
+                WorkingDirectory = Environment.CurrentDirectory,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            using (Process p = Process.Start(start))
+            {
+                wyjscie = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                Assert.True(p.WaitForExit(120000));
+                return p.ExitCode;
+            }
         }
     }
 
