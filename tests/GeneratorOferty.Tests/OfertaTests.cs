@@ -1,15 +1,29 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
 using SelroTro.GeneratorOferty;
+using SelroTro.GeneratorOferty.cl;
+using SelroTro.GeneratorOferty.cl.Interfaces;
 using Xunit;
 
 namespace GeneratorOferty.Tests
 {
     public class OfertaTests
     {
+        /// <summary>
+        /// A price row whose values leave out the stock column.
+        /// </summary>
+        private class CenaBezStanu : MpCzesciOfertaCenyCL, IPolaCL
+        {
+            public new String[] DajWartosciPol()
+            {
+                return new[] { "1", "2" };
+            }
+        }
+
         private static GeneratorOfertyConf Konfig(String sciezka, String waluta = "EUR", Int32 nrFilii = -1, String prefiksy = "")
         {
             return new GeneratorOfertyConf
@@ -117,6 +131,25 @@ namespace GeneratorOferty.Tests
                     ";\"BOS\";\"F026407\";\"Filtr oleju\";2.79;5;Auto  Serwis   Kraków",
                     ";\"BOS\";\"BP1234\";\"Klocki hamulcowe\";27.91;2;Auto  Serwis   Kraków"
                 }, File.ReadAllLines(f.Plik("cennikSkr.csv"), Encoding.GetEncoding("iso-8859-2")));
+            }
+        }
+
+        [Fact]
+        public void KopiujTabele_TworzyTabeleIOdrzucaNiezgodneWartosci()
+        {
+            using (FolderRoboczy f = new FolderRoboczy())
+            {
+                SQLiExport sql = new SQLiExport();
+                sql.Polacz(f.Plik("test.db"), "");
+                Assert.False(sql.KopiujTabele(new List<IPolaCL>(), typeof(String)));
+                Assert.True(sql.KopiujTabele(new List<IPolaCL>(), typeof(MpCzesciOfertaZamiennikiCL)));
+                Assert.Equal("Lista wartości nie zgadza się z deklaracją",
+                    Assert.Throws<Exception>(() => sql.KopiujTabele(new List<IPolaCL> { new CenaBezStanu() }, typeof(MpCzesciOfertaCenyCL))).Message);
+                sql.ZakonczPoloczenie();
+
+                Assert.Equal(new[] { "MpCzesciOfertaCeny", "MpCzesciOfertaZamienniki", "ix_mpCzesciOfertaZamienniki_artId", "ix_mpCzesciOfertaZamienniki_mpZamiennik" },
+                    FolderRoboczy.Zapytanie(f.Plik("test.db"), "select name from sqlite_master order by name").Select(w => w[0]));
+                Assert.Empty(FolderRoboczy.Zapytanie(f.Plik("test.db"), "select * from MpCzesciOfertaZamienniki union all select artId, mpStan from MpCzesciOfertaCeny"));
             }
         }
     }

@@ -55,8 +55,13 @@ namespace GeneratorOferty.Tests
             String katalog = Path.Combine(Sciezka, "rozpakowane");
             using (ZipFile zip = ZipFile.Read(Plik(archiwum)))
                 zip[baza].Extract(katalog, ExtractExistingFileAction.OverwriteSilently);
+            return Zapytanie(Path.Combine(katalog, baza), sql);
+        }
+
+        public static List<String[]> Zapytanie(String plikBazy, String sql)
+        {
             List<String[]> wynik = new List<String[]>();
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.Combine(katalog, baza)))
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + plikBazy))
             {
                 conn.Open();
                 using (SQLiteDataReader r = new SQLiteCommand(sql, conn).ExecuteReader())
