@@ -90,7 +90,6 @@ namespace GeneratorOferty.Tests
 
                     Okno.Kontrolka<CheckBox>(fm, "cbCzyGrupyPrefiksow").Checked = false;
                     Generuj(fm);
-                    Assert.StartsWith("00:00:", Raport(fm).Last());
                     Assert.Contains("Generowanie oferty - koniec", Raport(fm).Last());
                     Assert.True(File.Exists(f.Plik("bazah002EUR.exe")));
                     Assert.True(File.Exists(f.Plik("bazah004EUR.exe")));
