@@ -78,7 +78,7 @@ namespace GeneratorOferty.Tests
                 f.Dane("grupy_rabatowe.txt", "1|Standard|5", "2|Premium");
 
                 SQLiExport sql = new SQLiExport();
-                sql.GenerujOferte(Konfig(f.Oferta), Worker.Nowy(), new DoWorkEventArgs(null));
+                sql.GenerujOferte(Konfig(f.Oferta), new BackgroundWorker(), new DoWorkEventArgs(null));
 
                 Assert.Equal(new[] { "1" }, f.Wiersze("bazah002EUR.exe", "bazah002.db", "select rabatId from MbizGrupyRabatowe").Select(w => w[0]));
                 Assert.Contains("Ilość niezidentyfikowanych/wszystkie:1/2", sql.Komunikaty);
@@ -97,7 +97,7 @@ namespace GeneratorOferty.Tests
                 if (wiersz == null) File.Delete(Path.Combine("dane", plik)); else f.Dane(plik, wiersz);
 
                 SQLiExport sql = new SQLiExport();
-                sql.GenerujOferte(Konfig(f.Oferta), Worker.Nowy(), new DoWorkEventArgs(null));
+                sql.GenerujOferte(Konfig(f.Oferta), new BackgroundWorker(), new DoWorkEventArgs(null));
 
                 Assert.Equal(komunikat, sql.Komunikaty.Last());
                 Assert.Empty(Directory.GetFiles(f.Oferta, "bazah*"));
@@ -109,7 +109,7 @@ namespace GeneratorOferty.Tests
         {
             using (FolderRoboczy f = new FolderRoboczy())
             {
-                new SQLiExport().GenerujOferte(Konfig(f.Oferta, "PLN", 1), Worker.Nowy(), new DoWorkEventArgs(null));
+                new SQLiExport().GenerujOferte(Konfig(f.Oferta, "PLN", 1), new BackgroundWorker(), new DoWorkEventArgs(null));
 
                 // 101: 5 at branch 1 + 4 from the supplier, capped at 6; 104: 1 + 2; 103: none at branch 1.
                 Assert.Equal(new[] { "101|6", "102|2", "103|0", "104|3", "105|6" },

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Data.SQLite;
 using System.IO;
@@ -132,16 +131,6 @@ namespace GeneratorOferty.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-        }
-    }
-
-    static class Worker
-    {
-        public static BackgroundWorker Nowy(Boolean przerwany = false)
-        {
-            BackgroundWorker bw = new BackgroundWorker { WorkerSupportsCancellation = true };
-            if (przerwany) bw.CancelAsync();
-            return bw;
         }
     }
 }
