@@ -90,7 +90,6 @@ namespace SelroTro.Ogolne
         {
             List<String> wiersze = Dane.Wiersze(plikNiejawny).Where(w => w[0] != klucz).Select(w => String.Join("|", w)).ToList();
             wiersze.Add(klucz + "|" + wartosc);
-            Directory.CreateDirectory("dane");
             File.WriteAllLines(Dane.Sciezka(plikNiejawny), wiersze);
         }
 
