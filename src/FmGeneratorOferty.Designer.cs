@@ -407,6 +407,7 @@ namespace SelroTro.GeneratorOferty
             this.Text = "Generator oferty";
             this.Load += new System.EventHandler(this.FmGeneratorOferty_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FmGeneratorOferty_KeyDown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FmGeneratorOferty_FormClosing);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.groupBox1.ResumeLayout(false);

@@ -21,6 +21,7 @@ namespace SelroTro.GeneratorOferty
         private string pinKlucz = "GenOfertaParam3";
         private string katalogExportuKlucz = "GenOfertaParam4";
         private string[] wybranePrefiksy;
+        private bool zamknijPoGenerowaniu = false;
 
         public FmGeneratorOferty()
         {
@@ -100,9 +101,11 @@ namespace SelroTro.GeneratorOferty
 
                 // The checkbox is set before the index because its handler clears the selection
                 // when unchecked. The index refers to a position in the sorted group list, so it
-                // can point to a different group if GrupyPrefiksow.xml changes.
+                // can point to a different group if GrupyPrefiksow.xml changes; an index past the
+                // list selects none.
                 cbCzyGrupyPrefiksow.Checked = cfg.CzyWybranePrefiksy;
-                cBPrefiksGrupy.SelectedIndex = cfg.NrPrefiksow;
+                if (cfg.NrPrefiksow < cBPrefiksGrupy.Items.Count)
+                    cBPrefiksGrupy.SelectedIndex = cfg.NrPrefiksow;
             }
         }
 
@@ -333,6 +336,8 @@ namespace SelroTro.GeneratorOferty
             }
 
             PrzelaczBezczynnosc();
+            if (zamknijPoGenerowaniu)
+                this.Close();
         }
 
 
@@ -510,6 +515,20 @@ namespace SelroTro.GeneratorOferty
                     this.btPrzerwij_Click(null, null);
 
                 this.Close();
+            }
+        }
+
+        /// <summary>
+        /// While a generation runs the form stays open: the run is asked to cancel and the form
+        /// closes when it has ended.
+        /// </summary>
+        private void FmGeneratorOferty_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (btPrzerwij.Enabled == true)
+            {
+                bwGenerowanieOferty.CancelAsync();
+                zamknijPoGenerowaniu = true;
+                e.Cancel = true;
             }
         }
     }

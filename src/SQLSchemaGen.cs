@@ -549,9 +549,7 @@ namespace SelroTro.GeneratorOferty
                 ConstraintAttributes cons = o[0] as ConstraintAttributes;
                 if (cons != null)
                 {
-                    // Constraints are created without columns here, so unless columns are added
-                    // later, ToString gives "( ) ".
-                    tabelaDB.Dodaj(new ConstraintDB(cons.Nazwa,(DbIndex)cons.TypConstraint));
+                    tabelaDB.Dodaj(new ConstraintDB(cons.Nazwa,(DbIndex)cons.TypConstraint,cons.Kolumny));
                 }
             }
 

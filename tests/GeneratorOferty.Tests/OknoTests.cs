@@ -63,6 +63,11 @@ namespace GeneratorOferty.Tests
                     Assert.Equal("Beta", Okno.Kontrolka<ComboBox>(fm, "cBPrefiksGrupy").Text);
                 }
 
+                // A saved group index past the groups now in GrupyPrefiksow.xml selects none.
+                GrupyPrefiksow(Grupa("Alfa", "BOS"));
+                using (FmGeneratorOferty fm = Okno.Pokaz(new FmGeneratorOferty()))
+                    Assert.Equal(-1, Okno.Kontrolka<ComboBox>(fm, "cBPrefiksGrupy").SelectedIndex);
+
                 // Without konfiguracja.xml the folder last chosen with "..." is shown.
                 File.Delete("konfiguracja.xml");
                 f.Dane("konfig_niejawna.txt", "GenOfertaParam4|" + f.Sciezka);
@@ -118,6 +123,12 @@ namespace GeneratorOferty.Tests
             }
         }
 
+        private static void Esc(Control kontrolka)
+        {
+            Message m = Message.Create(kontrolka.Handle, 0x0100, (IntPtr)Keys.Escape, IntPtr.Zero);
+            typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(kontrolka, new object[] { m });
+        }
+
         [Fact]
         public void Esc_ZamykaOknoGdyKontrolkaMaFokus()
         {
@@ -126,11 +137,20 @@ namespace GeneratorOferty.Tests
                 FmGeneratorOferty fm = Okno.Pokaz(new FmGeneratorOferty());
                 TextBox tb = Okno.Kontrolka<TextBox>(fm, "tbKatalogExportu");
                 tb.Focus();
-                Message m = Message.Create(tb.Handle, 0x0100, (IntPtr)Keys.Escape, IntPtr.Zero);
-                typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { m });
+                Esc(tb);
                 Application.DoEvents();
 
                 Assert.True(fm.IsDisposed);
+
+                // During a run Esc cancels it, and the window closes once the run has ended.
+                fm = Okno.Pokaz(new FmGeneratorOferty());
+                Okno.Kontrolka<TextBox>(fm, "tbKatalogExportu").Text = f.Oferta;
+                Okno.Kontrolka<Button>(fm, "tbGeneruj").PerformClick();
+                Esc(Okno.Kontrolka<Button>(fm, "btPrzerwij"));
+                Assert.False(fm.IsDisposed);
+                Okno.Czekaj(() => fm.IsDisposed);
+                Assert.Empty(Directory.GetFiles(f.Oferta));
+                Assert.False(File.Exists("bledy_genof.txt"));
             }
         }
 

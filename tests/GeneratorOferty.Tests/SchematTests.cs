@@ -20,6 +20,16 @@ namespace GeneratorOferty.Tests
             public string IX2 { get; set; }
         }
 
+        public class KluczZlozony : ColumnInfo
+        {
+            [ColumnAttributes("a", true, "int")]
+            public int A { get; set; }
+            [ColumnAttributes("b", true, "int")]
+            public int B { get; set; }
+            [ConstraintAttributes("PK_ab", (int)DbIndex.PRIMARY_KEY, "a", "b")]
+            public string PK { get; set; }
+        }
+
         public class TypNone : ColumnInfo
         {
             [ColumnAttributes("znak", true, "Char")]
@@ -76,6 +86,9 @@ namespace GeneratorOferty.Tests
             Assert.Equal(Environment.NewLine + ",PRIMARY KEY ( a, b) ", new ConstraintDB("pk", DbIndex.PRIMARY_KEY | DbIndex.UNIQUE, "a", "b").ToString());
             Assert.Equal(Environment.NewLine + ",UNIQUE ( a) ", new ConstraintDB("uq", DbIndex.UNIQUE, "a").ToString());
             Assert.Equal("Nieobsługiwany typ Constraint", Assert.Throws<Exception>(() => new ConstraintDB("c", DbIndex.CLUSTERED, "a").ToString()).Message);
+
+            // A constraint attribute of a data class keeps its columns.
+            Assert.EndsWith(",PRIMARY KEY ( a, b) ); ", new SQLiSchemaGen().DajSchemat(new KluczZlozony()).SchematBezIndeksow());
         }
     }
 }
