@@ -110,8 +110,9 @@ namespace SelroTro.GeneratorOferty
         }
 
         /// <summary>
-        /// If no folder is set, the folder dialog opens first. The current settings are written to
-        /// konfiguracja.xml before the worker starts, so they are restored on the next load.
+        /// If no folder is set, the folder dialog opens first, and with none chosen nothing is
+        /// generated. The current settings are written to konfiguracja.xml before the worker
+        /// starts, so they are restored on the next load.
         /// </summary>
         private void tbGeneruj_Click(object sender, EventArgs e)
         {
@@ -120,6 +121,8 @@ namespace SelroTro.GeneratorOferty
             wybranePrefiksy = DajPrefiksy();
             if (tbKatalogExportu.Text.Trim() == "")
                 btWybierzPlik_Click(null, null);
+            if (tbKatalogExportu.Text.Trim() == "")
+                return;
 
             PrzelaczGenerowanie();
 
@@ -144,6 +147,7 @@ namespace SelroTro.GeneratorOferty
         {
             FmPrefiksy fm = new FmPrefiksy();
             fm.ShowDialog();
+            fm.Dispose();
             WczytajGrupy();
             OdwiezStatusGrupPrefiksow();
         }
@@ -289,8 +293,8 @@ namespace SelroTro.GeneratorOferty
             bool wyborFili = cbWyborFili.Checked;
 
             zwrocWaluta zw = new zwrocWaluta(DajWalute);
-            // Currency and branch are read through Invoke, so the combo boxes are queried on the
-            // UI thread.
+            // Currency, branch and folder are read through Invoke, so the controls are queried on
+            // the UI thread.
             string walutaPust = (string)this.Invoke(zw);
 
             zwrocIdFilia zwidf = new zwrocIdFilia(DajFilie);
@@ -316,7 +320,8 @@ namespace SelroTro.GeneratorOferty
             sql.WyrazZainteresowanie(this);
             // The worker and its event args are passed in, so CancelAsync only stops the run if
             // GenerujOferte checks for cancellation.
-            sql.GenerujOferte(prefs, czyTylkoOferowane, czyTylkoCenyStany, walutaPust, idFilii, tbKatalogExportu.Text,rbOferta.Checked, false, bwGenerowanieOferty, e, czyTylkoOferowaneArtykul);
+            string katalog = (string)this.Invoke(new Func<string>(() => tbKatalogExportu.Text));
+            sql.GenerujOferte(prefs, czyTylkoOferowane, czyTylkoCenyStany, walutaPust, idFilii, katalog,rbOferta.Checked, false, bwGenerowanieOferty, e, czyTylkoOferowaneArtykul);
             Powiadom("Generowanie oferty - koniec: " + System.DateTime.Now.ToString());
         }
 

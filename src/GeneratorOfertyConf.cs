@@ -233,15 +233,17 @@ namespace SelroTro.GeneratorOferty
             try
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(GeneratorOfertyConf));
-                TextReader textReader = new StreamReader(plik);
-                XmlReaderSettings ustawienia = new XmlReaderSettings();
-                // A file that contains a DOCTYPE declaration makes the reader throw, so Czytaj
-                // returns null for it.
-                ustawienia.DtdProcessing = DtdProcessing.Prohibit;
-                // No external resources are resolved while reading.
-                ustawienia.XmlResolver = null;
-                go = (GeneratorOfertyConf)deserializer.Deserialize(XmlReader.Create(textReader, ustawienia));
-                textReader.Close();
+                using (TextReader textReader = new StreamReader(plik))
+                {
+                    XmlReaderSettings ustawienia = new XmlReaderSettings();
+                    // A file that contains a DOCTYPE declaration makes the reader throw, so Czytaj
+                    // returns null for it.
+                    ustawienia.DtdProcessing = DtdProcessing.Prohibit;
+                    // No external resources are resolved while reading.
+                    ustawienia.XmlResolver = null;
+                    go = (GeneratorOfertyConf)deserializer.Deserialize(XmlReader.Create(textReader, ustawienia));
+                    textReader.Close();
+                }
             }
             catch (Exception)
             {

@@ -645,6 +645,8 @@ namespace SelroTro.GeneratorOferty {
                 sw.WriteLine("---------------------------------------------------------------");
                 Powiadomienie("Wystąpił błąd. Zajrzyj do pliku bledy_genof.txt", konsola);
                 sw.Close();
+                // An open database is closed, which rolls back its transaction and frees the file.
+                if ( connLite != null ) connLite.Close();
             }
         }
         //===================================================

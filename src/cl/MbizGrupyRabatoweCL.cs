@@ -54,14 +54,14 @@ namespace SelroTro.GeneratorOferty.cl
 
             MbizGrupyRabatoweCL przeklejka = new MbizGrupyRabatoweCL();
             string[] wydzielone = wiersz.Split('|');
-            // Parses straight into the private fields, so the name is stored without the Trim the
-            // property setter applies.
+            // The id and percentage are parsed straight into the private fields; the name goes
+            // through the property setter, which trims it.
             if (!int.TryParse(wydzielone[0], out przeklejka.rabatId))
             {
                 return null;//obiekt klucza sie niepowiodl
             }
             {
-                przeklejka.rabatNazwa = wydzielone[1];
+                przeklejka.RabatNazwa = wydzielone[1];
             }
             // A bad or empty percentage does not reject the row. It becomes 0. Parsing uses the
             // current culture's decimal separator.
