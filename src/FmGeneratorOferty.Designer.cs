@@ -49,7 +49,7 @@ namespace SelroTro.GeneratorOferty
             this.bPrefiksGrupy = new System.Windows.Forms.Button();
             this.lbRaport = new System.Windows.Forms.ListBox();
             this.btPrzerwij = new System.Windows.Forms.Button();
-            this.tbGeneruj = new System.Windows.Forms.Button();
+            this.btGeneruj = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
             this.btZapiszKonfig = new System.Windows.Forms.Button();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
@@ -308,16 +308,16 @@ namespace SelroTro.GeneratorOferty
             this.btPrzerwij.UseVisualStyleBackColor = true;
             this.btPrzerwij.Click += new System.EventHandler(this.btPrzerwij_Click);
             // 
-            // tbGeneruj
+            // btGeneruj
             // 
-            this.tbGeneruj.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.tbGeneruj.Location = new System.Drawing.Point(12, 621);
-            this.tbGeneruj.Name = "tbGeneruj";
-            this.tbGeneruj.Size = new System.Drawing.Size(75, 23);
-            this.tbGeneruj.TabIndex = 27;
-            this.tbGeneruj.Text = "Generuj";
-            this.tbGeneruj.UseVisualStyleBackColor = true;
-            this.tbGeneruj.Click += new System.EventHandler(this.tbGeneruj_Click);
+            this.btGeneruj.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btGeneruj.Location = new System.Drawing.Point(12, 621);
+            this.btGeneruj.Name = "btGeneruj";
+            this.btGeneruj.Size = new System.Drawing.Size(75, 23);
+            this.btGeneruj.TabIndex = 27;
+            this.btGeneruj.Text = "Generuj";
+            this.btGeneruj.UseVisualStyleBackColor = true;
+            this.btGeneruj.Click += new System.EventHandler(this.btGeneruj_Click);
             // 
             // panel2
             // 
@@ -326,7 +326,7 @@ namespace SelroTro.GeneratorOferty
             this.panel2.Controls.Add(this.groupBox2);
             this.panel2.Controls.Add(this.groupBox7);
             this.panel2.Controls.Add(this.btPrzerwij);
-            this.panel2.Controls.Add(this.tbGeneruj);
+            this.panel2.Controls.Add(this.btGeneruj);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Left;
             this.panel2.Location = new System.Drawing.Point(0, 0);
             this.panel2.Name = "panel2";
@@ -433,7 +433,7 @@ namespace SelroTro.GeneratorOferty
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.CheckBox cbCzyGrupyPrefiksow;
         private System.Windows.Forms.Button btPrzerwij;
-        private System.Windows.Forms.Button tbGeneruj;
+        private System.Windows.Forms.Button btGeneruj;
         private System.Windows.Forms.ListBox lbRaport;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.GroupBox groupBox6;

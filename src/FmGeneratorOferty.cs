@@ -51,7 +51,7 @@ namespace SelroTro.GeneratorOferty
             // GrupyPrefiksow.xml is missing. In that case it returns an empty array.
             ds = new DataSet();
             WczytajGrupy();
-            OdwiezStatusGrupPrefiksow();
+            OdswiezStatusGrupPrefiksow();
             ZaladujFilie();
             cBWaluty.DataSource = new BindingSource(Waluty.ZwrocNazwyWalut(), null);
             cBWaluty.DisplayMember = "Value";
@@ -114,7 +114,7 @@ namespace SelroTro.GeneratorOferty
         /// generated. The current settings are written to konfiguracja.xml before the worker
         /// starts, so they are restored on the next load.
         /// </summary>
-        private void tbGeneruj_Click(object sender, EventArgs e)
+        private void btGeneruj_Click(object sender, EventArgs e)
         {
             lbRaport.Items.Clear();
 
@@ -149,7 +149,7 @@ namespace SelroTro.GeneratorOferty
             fm.ShowDialog();
             fm.Dispose();
             WczytajGrupy();
-            OdwiezStatusGrupPrefiksow();
+            OdswiezStatusGrupPrefiksow();
         }
 
         /// <summary>
@@ -192,10 +192,10 @@ namespace SelroTro.GeneratorOferty
 
         private void cbGrupyPrefiksow_CheckedChanged(object sender, EventArgs e)
         {
-            OdwiezStatusGrupPrefiksow();
+            OdswiezStatusGrupPrefiksow();
         }
 
-        private void OdwiezStatusGrupPrefiksow()
+        private void OdswiezStatusGrupPrefiksow()
         {
             bPrefiksGrupy.Enabled = false;
             cBPrefiksGrupy.Enabled = false;
@@ -261,16 +261,16 @@ namespace SelroTro.GeneratorOferty
         /// </summary>
         public string DajWalute()
         {
-            string wyniklKonwersji = string.Empty;
+            string wynikKonwersji = string.Empty;
             try
             {
-                wyniklKonwersji = ((KeyValuePair<int,string>)cBWaluty.SelectedItem).Value;
+                wynikKonwersji = ((KeyValuePair<int,string>)cBWaluty.SelectedItem).Value;
             }
             catch
             {
 
             }
-            return wyniklKonwersji;
+            return wynikKonwersji;
         }
 
         delegate string zwrocWaluta();
@@ -295,7 +295,7 @@ namespace SelroTro.GeneratorOferty
             zwrocWaluta zw = new zwrocWaluta(DajWalute);
             // Currency, branch and folder are read through Invoke, so the controls are queried on
             // the UI thread.
-            string walutaPust = (string)this.Invoke(zw);
+            string waluta = (string)this.Invoke(zw);
 
             zwrocIdFilia zwidf = new zwrocIdFilia(DajFilie);
             int idFilii = (int)this.Invoke(zwidf);
@@ -305,7 +305,7 @@ namespace SelroTro.GeneratorOferty
                 return;
             }        
             
-            if (walutaPust.Length != 3)
+            if (waluta.Length != 3)
             {
                 Powiadom("Brak poprawnie wskazanej waluty");
                 return;
@@ -321,7 +321,7 @@ namespace SelroTro.GeneratorOferty
             // The worker and its event args are passed in, so CancelAsync only stops the run if
             // GenerujOferte checks for cancellation.
             string katalog = (string)this.Invoke(new Func<string>(() => tbKatalogExportu.Text));
-            sql.GenerujOferte(prefs, czyTylkoOferowane, czyTylkoCenyStany, walutaPust, idFilii, katalog,rbOferta.Checked, false, bwGenerowanieOferty, e, czyTylkoOferowaneArtykul);
+            sql.GenerujOferte(prefs, czyTylkoOferowane, czyTylkoCenyStany, waluta, idFilii, katalog,rbOferta.Checked, false, bwGenerowanieOferty, e, czyTylkoOferowaneArtykul);
             Powiadom("Generowanie oferty - koniec: " + System.DateTime.Now.ToString());
         }
 
@@ -436,7 +436,7 @@ namespace SelroTro.GeneratorOferty
             groupBox2.Enabled = true;
             btZapiszKonfig.Enabled = true;
             groupBox7.Enabled = true;
-            tbGeneruj.Enabled = true;
+            btGeneruj.Enabled = true;
             btPrzerwij.Enabled = false;
         }
         /// <summary>
@@ -449,7 +449,7 @@ namespace SelroTro.GeneratorOferty
             groupBox2.Enabled = false;
             btZapiszKonfig.Enabled = false;
             groupBox7.Enabled = false;
-            tbGeneruj.Enabled = false;
+            btGeneruj.Enabled = false;
             btPrzerwij.Enabled = true;
         }
 

@@ -29,8 +29,8 @@ namespace GeneratorOferty.Tests
 
         private static void Generuj(FmGeneratorOferty fm)
         {
-            Okno.Kontrolka<Button>(fm, "tbGeneruj").PerformClick();
-            Okno.Czekaj(() => Okno.Kontrolka<Button>(fm, "tbGeneruj").Enabled);
+            Okno.Kontrolka<Button>(fm, "btGeneruj").PerformClick();
+            Okno.Czekaj(() => Okno.Kontrolka<Button>(fm, "btGeneruj").Enabled);
         }
 
         private static String[] Raport(FmGeneratorOferty fm)
@@ -114,9 +114,9 @@ namespace GeneratorOferty.Tests
                 Okno.Kontrolka<TextBox>(fm, "tbKatalogExportu").Text = f.Oferta;
                 // The worker waits for this thread to list its first message, so the request to cancel
                 // is there before it starts.
-                Okno.Kontrolka<Button>(fm, "tbGeneruj").PerformClick();
+                Okno.Kontrolka<Button>(fm, "btGeneruj").PerformClick();
                 Okno.Kontrolka<Button>(fm, "btPrzerwij").PerformClick();
-                Okno.Czekaj(() => Okno.Kontrolka<Button>(fm, "tbGeneruj").Enabled);
+                Okno.Czekaj(() => Okno.Kontrolka<Button>(fm, "btGeneruj").Enabled);
 
                 Assert.Contains("Generowanie oferty zostało przerwane", Raport(fm).Last());
                 Assert.Empty(Directory.GetFiles(f.Oferta));
@@ -145,7 +145,7 @@ namespace GeneratorOferty.Tests
                 // During a run Esc cancels it, and the window closes once the run has ended.
                 fm = Okno.Pokaz(new FmGeneratorOferty());
                 Okno.Kontrolka<TextBox>(fm, "tbKatalogExportu").Text = f.Oferta;
-                Okno.Kontrolka<Button>(fm, "tbGeneruj").PerformClick();
+                Okno.Kontrolka<Button>(fm, "btGeneruj").PerformClick();
                 Esc(Okno.Kontrolka<Button>(fm, "btPrzerwij"));
                 Assert.False(fm.IsDisposed);
                 Okno.Czekaj(() => fm.IsDisposed);
