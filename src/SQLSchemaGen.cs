@@ -358,7 +358,7 @@ namespace SelroTro.GeneratorOferty
             return indeksy.ToString();
         }
 
-        public string DajINSETRT()
+        public string DajINSERT()
         {
             StringBuilder st = new StringBuilder();
             st.Append("INSERT INTO ");

@@ -136,7 +136,7 @@ namespace SelroTro.GeneratorOferty {
             if ( !ZakladanieTabeli(tbd) ) return false;
             
             SQLiteCommand cmd = new SQLiteCommand(connLite);
-            cmd.CommandText = tbd.DajINSETRT();
+            cmd.CommandText = tbd.DajINSERT();
 
             foreach ( String nazwa in tbd.DajNazwyKolumn() ) {
                 cmd.Parameters.Add(new SQLiteParameter("@" + nazwa, ""));
@@ -151,14 +151,14 @@ namespace SelroTro.GeneratorOferty {
                 // Each object must supply exactly one value per schema column, in column order.
                 // The parameters are matched by index.
                 if ( nowaWartoscObiektu.Length != nazwyKolumnOpisDB.Count ) throw (new Exception("Lista wartości nie zgadza się z deklaracją"));
-                for ( int zmienna = 0; zmienna < nazwyKolumnOpisDB.Count; zmienna++ ) {
+                for ( int nrKolumny = 0; nrKolumny < nazwyKolumnOpisDB.Count; nrKolumny++ ) {
                     // NUMERIC columns are bound as Double from a Decimal parse. Convert.ToDecimal
                     // uses the current culture, so the separator in the value must match it.
-                    if ( nazwyKolumnOpisDB[zmienna].TypDB == "NUMERIC" ) {
-                        cmd.Parameters[zmienna].DbType = DbType.Double;
-                        cmd.Parameters[zmienna].Value = Convert.ToDecimal(nowaWartoscObiektu[zmienna]);
+                    if ( nazwyKolumnOpisDB[nrKolumny].TypDB == "NUMERIC" ) {
+                        cmd.Parameters[nrKolumny].DbType = DbType.Double;
+                        cmd.Parameters[nrKolumny].Value = Convert.ToDecimal(nowaWartoscObiektu[nrKolumny]);
                     } else {
-                        cmd.Parameters[zmienna].Value = nowaWartoscObiektu[zmienna].Trim();
+                        cmd.Parameters[nrKolumny].Value = nowaWartoscObiektu[nrKolumny].Trim();
                     }
                 }
                 cmd.ExecuteNonQuery();

@@ -43,33 +43,33 @@ namespace SelroTro.GeneratorOferty.cl
 
             // Counts separators first, because Split alone would not reject rows with extra
             // fields.
-            int posycja = 0;
-            foreach (char swipexp in wiersz)
+            int iloscSeparatorow = 0;
+            foreach (char znak in wiersz)
             {
-                if (swipexp == '|') posycja++;
+                if (znak == '|') iloscSeparatorow++;
             };
             // Exactly two pipes, so three fields, are accepted. "5|Gold|12,5" passes, while
             // "5|Gold" and "5|Gold|12|x" return null. A null row throws in the loop.
-            if (3 != (posycja + 1)) return null;//brak "mistrzowskiej" struktury
+            if (3 != (iloscSeparatorow + 1)) return null;//brak "mistrzowskiej" struktury
 
-            MbizGrupyRabatoweCL przeklejka = new MbizGrupyRabatoweCL();
+            MbizGrupyRabatoweCL grupa = new MbizGrupyRabatoweCL();
             string[] wydzielone = wiersz.Split('|');
             // The id and percentage are parsed straight into the private fields; the name goes
             // through the property setter, which trims it.
-            if (!int.TryParse(wydzielone[0], out przeklejka.rabatId))
+            if (!int.TryParse(wydzielone[0], out grupa.rabatId))
             {
                 return null;//obiekt klucza sie niepowiodl
             }
             {
-                przeklejka.RabatNazwa = wydzielone[1];
+                grupa.RabatNazwa = wydzielone[1];
             }
             // A bad or empty percentage does not reject the row. It becomes 0. Parsing uses the
             // current culture's decimal separator.
-            if (!decimal.TryParse(wydzielone[2], out przeklejka.rabatProcent))
+            if (!decimal.TryParse(wydzielone[2], out grupa.rabatProcent))
             {
-                przeklejka.rabatProcent = 0;
+                grupa.rabatProcent = 0;
             }
-            return przeklejka;
+            return grupa;
         }
 
         public Type DajTypOpisujacy()

@@ -46,13 +46,13 @@ namespace SelroTro.GeneratorOferty.cl
             }
 
 
-            MpCzesciOfertaZamiennikiCL cena = new MpCzesciOfertaZamiennikiCL();
-            string[] tabCeny = wiersz.Split('|');
+            MpCzesciOfertaZamiennikiCL zamiennik = new MpCzesciOfertaZamiennikiCL();
+            string[] tabZamiennika = wiersz.Split('|');
 
-            if (!int.TryParse(tabCeny[0], out cena.artId)) return null;
-            cena.mpZamiennik = tabCeny[1];
+            if (!int.TryParse(tabZamiennika[0], out zamiennik.artId)) return null;
+            zamiennik.mpZamiennik = tabZamiennika[1];
 
-            return cena;
+            return zamiennik;
         }
 
         public Type DajTypOpisujacy()

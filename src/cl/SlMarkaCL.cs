@@ -42,11 +42,11 @@ namespace SelroTro.GeneratorOferty.cl
             {
                 return null;
             }
-            string[] tabObjektuID = wiersz.Split('|');
-            SlMarkaCL id = new SlMarkaCL();
-            if (!int.TryParse(tabObjektuID[0], out id.mId)) return null;
-            id.mNazwa = tabObjektuID[1];
-            return id;
+            string[] tabMarki = wiersz.Split('|');
+            SlMarkaCL marka = new SlMarkaCL();
+            if (!int.TryParse(tabMarki[0], out marka.mId)) return null;
+            marka.mNazwa = tabMarki[1];
+            return marka;
         }
 
         public Type DajTypOpisujacy()

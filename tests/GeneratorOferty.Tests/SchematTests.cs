@@ -71,13 +71,13 @@ namespace GeneratorOferty.Tests
         }
 
         [Fact]
-        public void TabelaDB_DajINSETRT_ParametryWKolejnosciKolumn()
+        public void TabelaDB_DajINSERT_ParametryWKolejnosciKolumn()
         {
             TabelaDB t = new TabelaDB("oferta.ceny");
             t.Dodaj(new KolumnaDB("artId", "INTEGER"));
             t.Dodaj(new KolumnaDB("cena", "NUMERIC"));
 
-            Assert.Equal("INSERT INTO oferta_ceny VALUES (@artId, @cena );", t.DajINSETRT());
+            Assert.Equal("INSERT INTO oferta_ceny VALUES (@artId, @cena );", t.DajINSERT());
         }
 
         [Fact]
