@@ -183,8 +183,7 @@ namespace SelroTro.GeneratorOferty
             {
                 foreach (DataRow row in dt.Rows)
                 {
-                    string tmp = row[0].ToString();
-                    lista.Add(tmp);
+                    lista.Add(row[0].ToString());
                 }
             }
             return lista.ToArray();

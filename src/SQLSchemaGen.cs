@@ -569,11 +569,11 @@ namespace SelroTro.GeneratorOferty
             {
                 PobierzTypy();
             }
-            if (!mapowanieTypow.ContainsKey(t) || mapowanieTypow[t].ToString() == "NONE")
+            if (!mapowanieTypow.ContainsKey(t) || mapowanieTypow[t] == "NONE")
             {
                 throw new Exception("Brak odpowiedniego przemapowania typów");
             }
-            return mapowanieTypow[t].ToString();
+            return mapowanieTypow[t];
         }
 
         /// <summary>

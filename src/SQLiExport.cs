@@ -141,9 +141,7 @@ namespace SelroTro.GeneratorOferty {
             foreach ( String nazwa in tbd.DajNazwyKolumn() ) {
                 cmd.Parameters.Add(new SQLiteParameter("@" + nazwa, ""));
             }
-            SQLiteTransaction trans = null;
-            
-            trans = connLite.BeginTransaction();
+            SQLiteTransaction trans = connLite.BeginTransaction();
 
             List<KolumnaDB> nazwyKolumnOpisDB = tbd.DajKolumny();
             foreach ( IPolaCL obj in lista ) {
@@ -216,8 +214,7 @@ namespace SelroTro.GeneratorOferty {
         //===================================================
         public void GenerujOferte(String[] arrayPrefiksow, Boolean oferowane, Boolean calaOferta, String waluta, Int32 idFilia, String sciezka, Boolean baza_csv, Boolean konsola, BackgroundWorker bWorker, DoWorkEventArgs e, Boolean oferowaneArtykul) {
 
-            System.Globalization.NumberFormatInfo formatLiczby = null;
-            formatLiczby = (System.Globalization.NumberFormatInfo)System.Globalization.CultureInfo.InstalledUICulture.NumberFormat.Clone();
+            System.Globalization.NumberFormatInfo formatLiczby = (System.Globalization.NumberFormatInfo)System.Globalization.CultureInfo.InstalledUICulture.NumberFormat.Clone();
             formatLiczby.NumberDecimalSeparator = ".";
 
             try {
@@ -722,8 +719,7 @@ namespace SelroTro.GeneratorOferty {
         //===================================================
         private List<IPolaCL> ZbudujListeCenStanowPH(String[] arrCenPH, Dictionary<String, ArtykulMP> slownikArtykulMP, Decimal kurs, Boolean tylkoMP) {
 
-            System.Globalization.NumberFormatInfo formatLiczby = null;
-            formatLiczby = (System.Globalization.NumberFormatInfo)System.Globalization.CultureInfo.InstalledUICulture.NumberFormat.Clone();
+            System.Globalization.NumberFormatInfo formatLiczby = (System.Globalization.NumberFormatInfo)System.Globalization.CultureInfo.InstalledUICulture.NumberFormat.Clone();
             formatLiczby.NumberDecimalSeparator = ".";
 
             List<IPolaCL> listaObiektowCenaPH = new List<IPolaCL>();

@@ -47,7 +47,7 @@ namespace SelroTro.GeneratorOferty.cl
             foreach (char znak in wiersz)
             {
                 if (znak == '|') iloscSeparatorow++;
-            };
+            }
             // Exactly two pipes, so three fields, are accepted. "5|Gold|12,5" passes, while
             // "5|Gold" and "5|Gold|12|x" return null. A null row throws in the loop.
             if (3 != (iloscSeparatorow + 1)) return null;//brak "mistrzowskiej" struktury
@@ -60,9 +60,7 @@ namespace SelroTro.GeneratorOferty.cl
             {
                 return null;//obiekt klucza sie niepowiodl
             }
-            {
-                grupa.RabatNazwa = wydzielone[1];
-            }
+            grupa.RabatNazwa = wydzielone[1];
             // A bad or empty percentage does not reject the row. It becomes 0. Parsing uses the
             // current culture's decimal separator.
             if (!decimal.TryParse(wydzielone[2], out grupa.rabatProcent))
@@ -86,10 +84,9 @@ namespace SelroTro.GeneratorOferty.cl
         /// </summary>
         public string[] DajWartosciPol()
         {
-            string[] zwrot;
-            zwrot = new string[3];
+            string[] zwrot = new string[3];
             zwrot[0] = this.RabatId.ToString();
-            zwrot[1] = (this.RabatNazwa).ToString();
+            zwrot[1] = this.RabatNazwa;
             zwrot[2] = this.RabatProcent.ToString();
             return zwrot;
         }

@@ -299,10 +299,10 @@ namespace SelroTro.GeneratorOferty.cl
 		/// </summary>
 		public string[] DajWartosciPol()
 		{
-            return new string[] { ArtId.ToString(), ElId.ToString(), MpNazwa.ToString(), MpOpis.ToString(), MpPrefiks.ToString(), MpIndeks.ToString(),
-                MpNrMotonet.ToString(), MpIloscSpr.ToString(), MpJednMiary.ToString(), MpPrefiksIndeksNazwa.ToString(), MpVAT.ToString(),
-                MId.ToString(), MpOE.ToString(), MpZamienniki.ToString(), RabatId.ToString(), MpSort.ToString(), MpOESort.ToString(), MpNowosci.ToString(),
-                MpKaucja.ToString(), MpNrDostawcy.ToString(), MpZnacznik.ToString(), MpTowarMP.ToString(), Genid.ToString(), MpIloscOpakow.ToString(),
+            return new string[] { ArtId.ToString(), ElId.ToString(), MpNazwa, MpOpis, MpPrefiks, MpIndeks,
+                MpNrMotonet, MpIloscSpr.ToString(), MpJednMiary.ToString(), MpPrefiksIndeksNazwa, MpVAT.ToString(),
+                MId.ToString(), MpOE, MpZamienniki, RabatId.ToString(), MpSort.ToString(), MpOESort.ToString(), MpNowosci.ToString(),
+                MpKaucja.ToString(), MpNrDostawcy, MpZnacznik.ToString(), MpTowarMP.ToString(), Genid.ToString(), MpIloscOpakow.ToString(),
                 MpTowarGP.ToString() };
 		}
 	}

@@ -43,7 +43,7 @@ namespace SelroTro.GeneratorOferty.cl
 
         public string[] DajWartosciPol()
         {
-           return new string[] { MpPrefiks.ToString(),  MId.ToString(), Mnazwa.ToString() };
+           return new string[] { MpPrefiks,  MId.ToString(), Mnazwa };
         }
     }
 }

@@ -45,7 +45,7 @@ namespace SelroTro.GeneratorOferty.cl
 
         public string[] DajWartosciPol()
         {
-            return new string[] { WalutaSymbol.ToString(), WalutaNazwa.ToString(), OfertaDataWyst.ToString() };
+            return new string[] { WalutaSymbol, WalutaNazwa, OfertaDataWyst.ToString() };
         }
     }
 }

@@ -67,7 +67,7 @@ namespace SelroTro.GeneratorOferty.cl
 
         public string[] DajWartosciPol()
         {
-            return new string[] { ArtId.ToString(), MpZamiennik.ToString() };
+            return new string[] { ArtId.ToString(), MpZamiennik };
         }
     }
 }

@@ -61,7 +61,7 @@ namespace SelroTro.GeneratorOferty.cl
 
         public string[] DajWartosciPol()
         {
-            return new string[] { MId.ToString(), MNazwa.ToString() };
+            return new string[] { MId.ToString(), MNazwa };
         }
     }
 }

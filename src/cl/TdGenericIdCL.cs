@@ -62,7 +62,7 @@ namespace SelroTro.GeneratorOferty.cl
 
         public string[] DajWartosciPol()
         {
-            return new string[] { GenId.ToString(), GenNazwa.ToString() };
+            return new string[] { GenId.ToString(), GenNazwa };
         }
     }
 }
