@@ -205,12 +205,12 @@ namespace SelroTro.GeneratorOferty
         }
 
         /// <summary>
-        /// Bit 0x2 of the status selects a UNIQUE index; all other bits are ignored here.
+        /// The DbIndex.UNIQUE bit of the status selects a UNIQUE index; all other bits are ignored.
         /// </summary>
         private string DajParametry(int status)
         {
             string par = "";
-            if ((status & 0x00000002) > 0)
+            if ((status & (int)DbIndex.UNIQUE) > 0)
             {
                 par += " UNIQUE ";
             }

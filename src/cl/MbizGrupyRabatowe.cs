@@ -62,7 +62,7 @@ namespace SelroTro.GeneratorOferty.cl
 
         /// <summary>
         /// This property only carries index metadata for the mapping layer. Its string value is
-        /// never read by the shown code.
+        /// never read.
         /// </summary>
         [IndexAttributes("PK_mbizGrupyRabatowe", ((int)(DbIndex.CLUSTERED | DbIndex.UNIQUE)), "rabatId")]
         public string PK_mbizGrupyRabatowe
