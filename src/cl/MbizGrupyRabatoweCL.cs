@@ -43,14 +43,14 @@ namespace SelroTro.GeneratorOferty.cl
 
             // Counts separators first, because Split alone would not reject rows with extra
             // fields.
-            int iloscSeparatorow = 0;
-            foreach (char znak in wiersz)
+            int sep_count = 0;
+            foreach (char character in wiersz)
             {
-                if (znak == '|') iloscSeparatorow++;
+                if (character == '|') sep_count++;
             }
             // Exactly two pipes, so three fields, are accepted. "5|Gold|12,5" passes, while
             // "5|Gold" and "5|Gold|12|x" return null. A null row throws in the loop.
-            if (3 != (iloscSeparatorow + 1)) return null;//brak "mistrzowskiej" struktury
+            if (3 != (sep_count + 1)) return null;//brak "mistrzowskiej" struktury
 
             MbizGrupyRabatoweCL grupa = new MbizGrupyRabatoweCL();
             string[] wydzielone = wiersz.Split('|');

@@ -29,16 +29,16 @@ namespace SelroTro.GeneratorOferty.cl
         /// </summary>
         static public SlMarkaCL DajObiekt(string wiersz)
         {
-            int myCount = 0;
+            int sep_count = 0;
             foreach (char character in wiersz)
             {
                 if (character == '|')
                 {
-                    myCount++;
+                    sep_count++;
                 }
             }
 
-            if ((myCount + 1) != 2)//w klasie SlMarka jest 2 pola
+            if ((sep_count + 1) != 2)//w klasie SlMarka jest 2 pola
             {
                 return null;
             }

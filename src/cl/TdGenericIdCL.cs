@@ -30,16 +30,16 @@ namespace SelroTro.GeneratorOferty.cl
         /// </summary>
         static public TdGenericIdCL DajObiekt(string wiersz)
         {
-            int myCount = 0;
+            int sep_count = 0;
             foreach (char character in wiersz)
             {
                 if (character == '|')
                 {
-                    myCount++;
+                    sep_count++;
                 }
             }
 
-            if ((myCount + 1) != 2)//w klasie tdGenericid jest 2 poli)
+            if ((sep_count + 1) != 2)//w klasie tdGenericid jest 2 poli)
             {
                 return null;
             }
